@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class Animsetbool1 : MonoBehaviour
+{
+    public GameObject mission;
+
+    public GameObject obj;
+
+    /// <summary>
+    /// Toggling obj off and on resets its Animator before "slid" is set again.
+    /// </summary>
+    void OnTriggerEnter(Collider col)
+    {
+        if (col.gameObject.tag == "Target")
+        {
+            mission.GetComponent<Mission13>().i = 0f;
+            obj.SetActive(false);
+            obj.SetActive(true);
+            obj.GetComponent<Animator>().SetBool("slid", true);
+            mission.GetComponent<AudioSource>().enabled = false;
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class LookAtCameraBehaviour : MonoBehaviour
+{
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+        if (Camera.current == null)
+            return;
+
+        // Aiming at a point at the object's own height turns it only around the vertical axis.
+        transform.LookAt(
+                            new Vector3(Camera.current.transform.position.x,
+                                        transform.position.y,
+                                        Camera.current.transform.position.z));
+    }
+}
