@@ -62,7 +62,7 @@ public abstract class Host : IDisposable
     protected static Save City(int money = 0)
     {
         Save save = Add<Save>();
-        save.money = money;
+        save.money += money;
         Make("Ad").AddComponent<Ad>();
         Make("PlayService").AddComponent<PlayService>();
         Make("SaveSystem").AddComponent<SaveSystem>();
