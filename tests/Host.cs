@@ -87,3 +87,21 @@ public abstract class Host : IDisposable
         trigger.SendMessage(message, other.GetComponent<Collider>() ?? other.AddComponent<BoxCollider>());
     }
 }
+
+/// <summary>Put on an object the scripts copy, it counts the live copies and keeps the newest.</summary>
+public class Spawned : MonoBehaviour
+{
+    public static int live;
+    public static Spawned last;
+
+    void Awake()
+    {
+        live++;
+        last = this;
+    }
+
+    void OnDestroy()
+    {
+        live--;
+    }
+}
