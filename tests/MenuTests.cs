@@ -191,10 +191,14 @@ public class MenuTests : Host
         City();
         LoadingAD loading = Make("Loading").AddComponent<LoadingAD>();
         loading.Ad_show();
-        Assert.NotEqual(ad, InterstitialAd.shown.Last());
+        InterstitialAd cityAd = InterstitialAd.shown.Last();
+        Assert.NotEqual(ad, cityAd);
         int unityAds = Advertisement.shownCount;
         loading.Ad_show();
         Assert.Equal(unityAds + 1, Advertisement.shownCount);
+        cityAd.Close();
+        loading.Ad_show();
+        Assert.Equal((2, unityAds + 1), (InterstitialAd.shown.Count(shown => shown == cityAd), Advertisement.shownCount));
     }
 
     [Fact]
