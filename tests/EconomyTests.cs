@@ -125,27 +125,29 @@ public class EconomyTests : Host
         Assert.True(heli == null && ship == null);
     }
 
-    static DestroyObject Vehicle(GameObject player)
+    static GameObject Vehicle()
     {
         DestroyObject keeper = Add<DestroyObject>();
         keeper.myRoot.SetActive(true);
-        keeper.pos.transform.position = player.transform.position;
-        return keeper;
+        return keeper.gameObject;
+    }
+
+    static mask Summoner()
+    {
+        mask summon = Add<mask>();
+        summon.obj = ManagedPlayer();
+        (summon.moto, summon.car1) = (Vehicle(), Vehicle());
+        Frames(1);
+        return summon;
     }
 
     [Fact]
     public void SummonPlacesAnOwnedVehicleBesideTheCaller()
     {
         Save save = City();
-        GameObject player = Player();
-        AIContoller.manager = Make("AI").AddComponent<AIContoller>();
-        AIContoller.manager.player = player;
-        mask summon = Add<mask>();
-        summon.obj = player;
-        summon.moto = Vehicle(player).gameObject;
+        mask summon = Summoner();
         summon.Air.SetActive(true);
         save.ind1 = save.ind4 = 1;
-        Frames(1);
 
         summon.CallMoto();
         DestroyObject moto = summon.moto.GetComponent<DestroyObject>();
@@ -164,13 +166,7 @@ public class EconomyTests : Host
     public void SummonShowsTheBuyOrBlockedPanelForOneSecond()
     {
         Save save = City();
-        GameObject player = Player();
-        AIContoller.manager = Make("AI").AddComponent<AIContoller>();
-        AIContoller.manager.player = player;
-        mask summon = Add<mask>();
-        summon.obj = player;
-        summon.car1 = Vehicle(player).gameObject;
-        Frames(1);
+        mask summon = Summoner();
 
         summon.CallCar1();
         Assert.True(summon.buy.activeSelf);

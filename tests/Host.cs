@@ -77,6 +77,14 @@ public abstract class Host : IDisposable
         return player;
     }
 
+    /// <summary>A Target player that the traffic and crowd manager follows.</summary>
+    protected static GameObject ManagedPlayer()
+    {
+        GameObject player = Player();
+        Make("AI").AddComponent<AIContoller>().player = player;
+        return player;
+    }
+
     protected static void Frames(int count, float seconds = 0.1f, params string[] keys)
     {
         for (int i = 0; i < count; i++) PlayerLoop.Frame(seconds, keys);

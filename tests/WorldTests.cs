@@ -184,17 +184,10 @@ public class WorldTests : Host
         Assert.False(goal.panel.activeSelf);
     }
 
-    static GameObject StreamingPlayer()
-    {
-        GameObject player = Player();
-        Make("AI").AddComponent<AIContoller>().player = player;
-        return player;
-    }
-
     [Fact]
     public void FarCopiesAreDespawnedAndMadeAgainNearThePlayer()
     {
-        GameObject player = StreamingPlayer();
+        GameObject player = ManagedPlayer();
         AIContoller.manager.currentVehicles = 5;
         DestroyObject keeper = Add<DestroyObject>();
         (keeper.vehicle, keeper.clearDistance) = (true, 50f);
