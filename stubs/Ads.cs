@@ -10,28 +10,17 @@ namespace GoogleMobileAds.Api
 
     public class AdSize
     {
-        public static readonly AdSize Banner = new AdSize(320, 50);
-        public readonly int width, height;
-
-        public AdSize(int width, int height) { this.width = width; this.height = height; }
+        public static readonly AdSize Banner = new AdSize();
     }
 
     public class AdRequest
     {
         public const string TestDeviceSimulator = "SIMULATOR";
-        public readonly List<string> testDevices = new List<string>();
 
         public class Builder
         {
-            readonly AdRequest request = new AdRequest();
-
-            public Builder AddTestDevice(string deviceId)
-            {
-                request.testDevices.Add(deviceId);
-                return this;
-            }
-
-            public AdRequest Build() { return request; }
+            public Builder AddTestDevice(string deviceId) { return this; }
+            public AdRequest Build() { return new AdRequest(); }
         }
     }
 
@@ -39,16 +28,9 @@ namespace GoogleMobileAds.Api
     {
         /// <summary>Every banner loaded so far.</summary>
         public static readonly List<BannerView> loaded = new List<BannerView>();
-        public readonly string adUnitId;
-        public readonly AdSize size;
         public readonly AdPosition position;
 
-        public BannerView(string adUnitId, AdSize size, AdPosition position)
-        {
-            this.adUnitId = adUnitId;
-            this.size = size;
-            this.position = position;
-        }
+        public BannerView(string adUnitId, AdSize size, AdPosition position) { this.position = position; }
 
         public void LoadAd(AdRequest request) { loaded.Add(this); }
     }
@@ -57,13 +39,12 @@ namespace GoogleMobileAds.Api
     {
         /// <summary>Every interstitial shown so far, the newest last.</summary>
         public static readonly List<InterstitialAd> shown = new List<InterstitialAd>();
-        public readonly string adUnitId;
         bool loaded;
         public bool destroyed { get; private set; }
 
         public event EventHandler<EventArgs> OnAdClosed;
 
-        public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
+        public InterstitialAd(string adUnitId) { }
 
         public void LoadAd(AdRequest request) { loaded = !destroyed; }
         public bool IsLoaded() { return loaded; }

@@ -8,10 +8,9 @@ namespace UnityEngine
     public class AndroidJavaObject
     {
         public static readonly List<AndroidJavaObject> startedActivities = new List<AndroidJavaObject>();
-        public readonly string className;
         public readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
-        public AndroidJavaObject(string className) { this.className = className; }
+        public AndroidJavaObject(string className) { }
 
         public void Call(string methodName, params object[] args) { Call<AndroidJavaObject>(methodName, args); }
 

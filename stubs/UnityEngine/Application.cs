@@ -33,7 +33,7 @@ namespace UnityEngine
         public static int systemMemorySize = 4096;
     }
 
-    public enum TextAnchor { UpperLeft, MiddleCenter, LowerCenter }
+    public enum TextAnchor { LowerCenter }
 
     public class GUIStyleState
     {
@@ -84,7 +84,6 @@ namespace UnityEngine
 
         public static int GetInt(string key, int defaultValue = 0) { return Values.TryGetValue(key, out int v) ? v : defaultValue; }
         public static void SetInt(string key, int value) { Values[key] = value; }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static void Save() { File.WriteAllLines(Path, Values.Select(p => p.Key + "=" + p.Value)); }
     }
 }

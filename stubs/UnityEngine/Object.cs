@@ -145,7 +145,7 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+        public string tag { get { return gameObject.tag; } }
         public bool CompareTag(string tag) { return gameObject.tag == tag; }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
     }
