@@ -24,6 +24,7 @@ public abstract class Host : IDisposable
     public void Dispose()
     {
         PlayerLoop.Quit();
+        Directory.Delete(Path.GetDirectoryName(prefs), true);
     }
 
     protected static GameObject Make(string name = "obj", string tag = "Untagged", bool active = true)
