@@ -109,9 +109,7 @@ namespace UnityEngine
                 bool inside = true;
                 for (int a = 0; a < 3 && near <= far; a++)
                 {
-                    float o = a == 0 ? ray.origin.x : a == 1 ? ray.origin.y : ray.origin.z;
-                    float d = a == 0 ? ray.direction.x : a == 1 ? ray.direction.y : ray.direction.z;
-                    float lo = a == 0 ? min.x : a == 1 ? min.y : min.z, hi = a == 0 ? max.x : a == 1 ? max.y : max.z;
+                    float o = ray.origin[a], d = ray.direction[a], lo = min[a], hi = max[a];
                     inside &= o > lo && o < hi;
                     if (System.Math.Abs(d) < 1e-6f)
                     {
