@@ -142,7 +142,6 @@ namespace UnityEngine
             {
                 foreach (Component c in go.components.ToList()) Kill(c);
                 objects.Remove(go);
-                StopCoroutines(go);
             }
             else if (obj is Component c)
             {
