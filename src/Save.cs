@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Money, gems, mission progress and bought vehicles. Everything but ind_panel is read from
-/// PlayerPrefs in Awake and written back by slid, plus_money_gem, plus_gem and when destroyed.
+/// PlayerPrefs in Awake, shown with the mission count on the Texts and slider each frame, and written back by slid, plus_money_gem, plus_gem and when destroyed.
 /// </summary>
 public class Save : MonoBehaviour
 {
@@ -53,6 +53,7 @@ public class Save : MonoBehaviour
     {
         money_text.text = money + "";
         gem_text.text = gem + "";
+        slider.value = mission_int;
     }
 
     /// <summary>

@@ -39,11 +39,12 @@ public class EconomyTests : Host
         Assert.True(gem == null);
         Assert.Equal("2", save.gem_text.text);
         save.ind2 = 1;
+        save.mission_int = 3;
 
         SceneManager.LoadScene("ToCity");
-        Assert.Equal((1000, 2, 1), (City().money, Save.save.gem, Save.save.ind2));
+        Assert.Equal((1000, 2, 1, 3f), (City().money, Save.save.gem, Save.save.ind2, Save.save.slider.value));
         PlayerLoop.Quit();
-        Assert.Equal((1000, 2, 1), (City().money, Save.save.gem, Save.save.ind2));
+        Assert.Equal((1000, 2, 1, 3f), (City().money, Save.save.gem, Save.save.ind2, Save.save.slider.value));
     }
 
     [Fact]

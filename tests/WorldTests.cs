@@ -315,6 +315,20 @@ public class WorldTests : Host
         Assert.False(swing.enabled);
         Send(door, Make("Anything"));
         Assert.True(swing.enabled);
+
+        InOutShip ship = Add<InOutShip>();
+        ship.GetIn.SetActive(true);
+        Frames(1);
+        Assert.False(ship.GetIn.activeSelf);
+        GameObject handle = Make("Handle", "HandleTrigger2");
+        Send(ship.gameObject, Make("Anything"));
+        Assert.False(ship.GetIn.activeSelf);
+        Send(ship.gameObject, handle);
+        Assert.True(ship.GetIn.activeSelf);
+        Send(ship.gameObject, Make("Anything"), "OnTriggerExit");
+        Assert.True(ship.GetIn.activeSelf);
+        Send(ship.gameObject, handle, "OnTriggerExit");
+        Assert.False(ship.GetIn.activeSelf);
     }
 
     [Fact]
