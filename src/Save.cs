@@ -3,7 +3,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Money, gems, mission progress and bought vehicles. Everything but ind_panel is read from
-/// PlayerPrefs in Awake, shown with the mission count on the Texts and slider each frame, and written back by slid, plus_money_gem, plus_gem and when destroyed.
+/// PlayerPrefs in Awake and written back by slid, plus_money_gem, plus_gem and when destroyed;
+/// money, gems and the mission count are shown on the Texts and slider each frame.
 /// </summary>
 public class Save : MonoBehaviour
 {
