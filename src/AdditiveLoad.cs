@@ -4,13 +4,14 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Streams OpenScene in additively while something is inside this trigger and unloads it once the
-/// collider leaves.
+/// last collider leaves.
 /// </summary>
 public class AdditiveLoad : MonoBehaviour {
 	public string OpenScene;
 
 	private bool loaded = false;
 	private List<string> scenesToUnload = new List<string>();
+	private int inside = 0;
 
 	
 	// Use this for initialization
@@ -31,6 +32,7 @@ public class AdditiveLoad : MonoBehaviour {
 }
 	
 	void OnTriggerEnter(Collider col)  {
+		inside++;
 		// The flag stops repeated entries from loading the scene again until an exit clears it.
 		if (!loaded) {
 			loaded = true;
@@ -39,6 +41,8 @@ public class AdditiveLoad : MonoBehaviour {
 	}
 	
 	void OnTriggerExit(Collider col) {
+		// The scene stays while another collider is still inside.
+		if (--inside > 0) return;
 		loaded = false;
 	scenesToUnload.Add(OpenScene);
 	}

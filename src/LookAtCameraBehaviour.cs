@@ -9,13 +9,13 @@ public class LookAtCameraBehaviour : MonoBehaviour
 
     void Update()
     {
-        if (Camera.current == null)
+        if (Camera.main == null)
             return;
 
         // Aiming at a point at the object's own height turns it only around the vertical axis.
         transform.LookAt(
-                            new Vector3(Camera.current.transform.position.x,
+                            new Vector3(Camera.main.transform.position.x,
                                         transform.position.y,
-                                        Camera.current.transform.position.z));
+                                        Camera.main.transform.position.z));
     }
 }

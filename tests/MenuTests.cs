@@ -137,18 +137,21 @@ public class MenuTests : Host
     }
 
     [Fact]
-    public void AdditiveSceneLoadsOnceOnEntryAndUnloadsTheFrameAfterExit()
+    public void AdditiveSceneLoadsOnceOnEntryAndUnloadsTheFrameAfterTheLastExit()
     {
         AdditiveLoad streamer = Make("Streamer").AddComponent<AdditiveLoad>();
         streamer.OpenScene = "Downtown";
-        GameObject car = Make("Car");
+        GameObject car = Make("Car"), bus = Make("Bus");
         Frames(1);
         GameObject tower = null;
         SceneManager.sceneLoaded += (scene, mode) => tower = Make("Tower");
         Send(streamer.gameObject, car);
-        Send(streamer.gameObject, car);
+        Send(streamer.gameObject, bus);
         Assert.Equal(new[] { "Downtown+" }, loads);
         Send(streamer.gameObject, car, "OnTriggerExit");
+        Frames(1);
+        Assert.True(tower != null);
+        Send(streamer.gameObject, bus, "OnTriggerExit");
         Assert.True(tower != null);
         Frames(1);
         Assert.True(tower == null);

@@ -162,9 +162,9 @@ public class WorldTests : Host
         Assert.Equal(90f, (float)Math.Round(arrow.transform.eulerAngles.y, 3));
 
         LookAtCameraBehaviour sign = Make("Sign").AddComponent<LookAtCameraBehaviour>();
-        Camera.current = null;
+        camera.AddComponent<Camera>();
         Frames(1);
-        Camera.current = camera.AddComponent<Camera>();
+        camera.tag = "MainCamera";
         camera.transform.position = new Vector3(0, 20, -5);
         Frames(1);
         Assert.Equal("(0.0, 180.0, 0.0)", sign.transform.eulerAngles.ToString());
@@ -217,6 +217,7 @@ public class WorldTests : Host
         street.myRoot.AddComponent<Spawned>();
         street.myRoot.SetActive(true);
         street.myBody.isVisible = true;
+        street.transform.position = new Vector3(0, 0, 5);
         Frames(1);
         int live = Spawned.live;
         GameObject player = Player();
@@ -237,7 +238,7 @@ public class WorldTests : Host
         Assert.Equal(live, Spawned.live);
         street.myBody.isVisible = false;
         Frames(1);
-        Assert.Equal(live + 1, Spawned.live);
+        Assert.Equal((live + 1, new Vector3(0, 0, 5)), (Spawned.live, Spawned.last.transform.position));
     }
 
     [Fact]

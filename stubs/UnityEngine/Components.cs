@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's built-in components (audio, animation, particles, physics,
-// rendering, camera). Values the engine would measure (Renderer.isVisible, Rigidbody.velocity,
-// Camera.current) are plain fields that the host sets.
+// rendering, camera). Values the engine would measure (Renderer.isVisible, Rigidbody.velocity)
+// are plain fields that the host sets.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -80,7 +80,19 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public static Camera current;
+        /// <summary>The first enabled Camera on an active object tagged "MainCamera", or null.</summary>
+        public static Camera main
+        {
+            get
+            {
+                foreach (GameObject go in PlayerLoop.objects)
+                {
+                    Camera camera = go.GetComponent<Camera>();
+                    if (go.activeSelf && go.tag == "MainCamera" && camera != null && camera.enabled) return camera;
+                }
+                return null;
+            }
+        }
         public float farClipPlane = 1000f;
     }
 
