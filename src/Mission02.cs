@@ -73,8 +73,8 @@ public class Mission02 : MonoBehaviour
                     TimeOut();
                 }
                 // In the last ten seconds the text turns red and this object's AudioSource is
-                // enabled.
-                if (i <= 10f)
+                // enabled, unless a success or timeout above has just ended the run.
+                if (ind && i <= 10f)
                 {
 
                     text.color = Color.red;

@@ -82,9 +82,9 @@ public class Mission11 : MonoBehaviour
                 TimeOut();
             }
 
-            // Checked after the reset above, so with a starting time of 10 or less the text turns
-            // red and the warning sound starts again straight after a timeout.
-            if (i <= 10)
+            // ind is checked again, so a success or timeout above that reset i to a starting time
+            // of 10 or less does not turn the text red or start the warning sound.
+            if (ind && i <= 10)
             {
                 text.color = Color.red;
                 source.enabled = true;
