@@ -73,15 +73,21 @@ public class MenuScript : MonoBehaviour
             AndroidJavaObject intentObject = new AndroidJavaObject("android.content.Intent");
             // Builds an ACTION_SEND text intent holding the store link and a subject, then starts
             // it from Unity's current activity.
-            intentObject.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string>("ACTION_SEND"));
+            // The intents these calls return and every wrapper are disposed to free their Java
+            // references.
+            intentObject.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string>("ACTION_SEND")).Dispose();
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"),
-                "https://play.google.com/store/apps/details?id=com.example.gtt5");
+                "https://play.google.com/store/apps/details?id=com.example.gtt5").Dispose();
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"),
-                "Go To Town 5");
-            intentObject.Call<AndroidJavaObject>("setType", "text/plain");
+                "Go To Town 5").Dispose();
+            intentObject.Call<AndroidJavaObject>("setType", "text/plain").Dispose();
             AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
             currentActivity.Call("startActivity", intentObject);
+            currentActivity.Dispose();
+            unity.Dispose();
+            intentObject.Dispose();
+            intentClass.Dispose();
         }
 
         isProcessing = false;

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class AndroidJavaObject
+    public class AndroidJavaObject : System.IDisposable
     {
         public static readonly List<AndroidJavaObject> startedActivities = new List<AndroidJavaObject>();
         public readonly Dictionary<string, object> values = new Dictionary<string, object>();
@@ -25,6 +25,9 @@ namespace UnityEngine
             }
             return (T)(object)this;
         }
+
+        /// <summary>Frees the wrapper's Java reference; the stand-in holds none.</summary>
+        public void Dispose() { }
     }
 
     public class AndroidJavaClass : AndroidJavaObject
