@@ -19,7 +19,6 @@ public class ExitToCity : MonoBehaviour {
         {
             UnityEngine.Advertisements.Advertisement.Show();
         }
-        interstitial.Destroy();
         Application.LoadLevel("ToCity");
 
         
@@ -54,5 +53,15 @@ public class ExitToCity : MonoBehaviour {
     public void HandleOnAdClosed(object sender, System.EventArgs args)
     {
         requestNewInterstitial();
+    }
+
+    // Leaving the scene: the ad is no longer loaded again. One still on screen is destroyed when
+    // it is closed, a loaded one at once.
+    void OnDestroy()
+    {
+        interstitial.OnAdClosed -= HandleOnAdClosed;
+        interstitial.OnAdClosed += (sender, args) => interstitial.Destroy();
+        if (interstitial.IsLoaded())
+            interstitial.Destroy();
     }
 }

@@ -123,8 +123,16 @@ public class PauseScript2 : MonoBehaviour
         SaveSystem.instance.setSaved(false);
         Time.timeScale = 1;
         AudioListener.volume = 1;
-        // Destroys the interstitial before leaving; a later Start makes a fresh one.
-        interstitial.Destroy();
         Application.LoadLevel("ToHome");
+    }
+
+    // Leaving the scene: the ad is no longer loaded again. One still on screen is destroyed when
+    // it is closed, a loaded one at once; a later Start makes a fresh one.
+    void OnDestroy()
+    {
+        interstitial.OnAdClosed -= HandleOnAdClosed;
+        interstitial.OnAdClosed += (sender, args) => interstitial.Destroy();
+        if (interstitial.IsLoaded())
+            interstitial.Destroy();
     }
 }

@@ -99,6 +99,7 @@ public class MenuTests : Host
 
         pause.NewGame();
         Assert.Equal((1f, 1f, "ToHome"), (Time.timeScale, AudioListener.volume, SceneManager.GetActiveScene().name));
+        ad.Close();
         Assert.True(ad.destroyed);
         Assert.Equal(0, PlayerPrefs.GetInt("saved", 1));
     }
