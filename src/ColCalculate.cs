@@ -40,7 +40,7 @@ public class ColCalculate : MonoBehaviour {
                     ContactPoint contact = collision.contacts[0];
                     Debug.Log(collision.contacts[0]);
                     pos = contact.point;
-                    sparkclone = Instantiate(spark, pos, Quaternion.identity) as GameObject;
+                    sparkclone = Instantiate(spark, pos, Quaternion.identity);
                     destroyparticle.Add(sparkclone);
                 }
             }

@@ -16,14 +16,14 @@ public class DestroyObject : MonoBehaviour
     public float clearDistance = 200f;
     void Start()
     {
-        ob = Instantiate(myRoot, transform.position, transform.rotation) as GameObject;
+        ob = Instantiate(myRoot, transform.position, transform.rotation);
     }
     void Update()
     {
         // pos follows the copy only while one exists.
         if(ind==0)
         {
-            pos.transform.position = new Vector3(ob.transform.transform.position.x, ob.transform.transform.position.y, ob.transform.transform.position.z);
+            pos.transform.position = ob.transform.position;
         }
         if (AIContoller.manager.player == null)
             return;
@@ -44,7 +44,7 @@ public class DestroyObject : MonoBehaviour
         // At exactly clearDistance neither branch runs.
         if (Vector3.Distance(pos.transform.position, AIContoller.manager.player.transform.position) < clearDistance && ind == 1)
         {
-            ob = Instantiate(myRoot, myRoot.transform.position, myRoot.transform.rotation) as GameObject;
+            ob = Instantiate(myRoot, myRoot.transform.position, myRoot.transform.rotation);
             ind = 0;
             
             if (human == true)

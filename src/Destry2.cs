@@ -9,7 +9,7 @@ public class Destry2 : MonoBehaviour
     private float clearDistance = 30f;
     void Start()
     {
-        ob = Instantiate(myRoot, transform.position, Quaternion.identity) as GameObject;
+        ob = Instantiate(myRoot, transform.position, Quaternion.identity);
     }
     void Update()
     {
@@ -24,7 +24,7 @@ public class Destry2 : MonoBehaviour
         }
         if (Vector3.Distance(transform.position, AIContoller.manager.player.transform.position) < clearDistance && !myBody.isVisible && ind == 1)
         {
-            ob = Instantiate(myRoot, transform.position, Quaternion.identity) as GameObject;
+            ob = Instantiate(myRoot, transform.position, Quaternion.identity);
             ind = 0;
         }
     }
