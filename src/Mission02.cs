@@ -26,7 +26,7 @@ public class Mission02 : MonoBehaviour
     public Text text;
     public float i;
     public GameObject Timepanel;
-    float j;
+    float startTime;
     public bool ind;
     public int k;
 
@@ -40,8 +40,9 @@ public class Mission02 : MonoBehaviour
             Mission2.SetActive(false);
             Sign2.SetActive(false);
         }
-        // j keeps the inspector value of i, the full countdown restored after success or timeout.
-        j = i;
+        // startTime keeps the inspector value of i, the full countdown restored after success or
+        // timeout.
+        startTime = i;
     }
 
 
@@ -60,7 +61,7 @@ public class Mission02 : MonoBehaviour
                 if (Player.GetComponent<Point>().point == point)
                 {
                     ind = false;
-                    i = j;
+                    i = startTime;
                     text.enabled = false;
                     text.color = Color.white;
                     source.enabled = false;
@@ -69,7 +70,7 @@ public class Mission02 : MonoBehaviour
                 // i is restored before TimeOut, so the display shows the full time again.
                 if (i <= 0f)
                 {
-                    i = j;
+                    i = startTime;
                     TimeOut();
                 }
                 // In the last ten seconds the text turns red and this object's AudioSource is

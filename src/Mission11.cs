@@ -34,7 +34,7 @@ public class Mission11 : MonoBehaviour
     public Text text;
     public float i;
     public GameObject Timepanel;
-    float j;
+    float startTime;
     public bool ind;
 
     public int k;
@@ -50,7 +50,7 @@ public class Mission11 : MonoBehaviour
 
         // Keeps the starting time so every reset (finish or timeout) restores the full countdown,
         // e.g. i = 60 gives a 60 second run each attempt.
-        j = i;
+        startTime = i;
     }
 
     void Update()
@@ -69,7 +69,7 @@ public class Mission11 : MonoBehaviour
             if (Player.GetComponent<Point>().point == point)
             {
                 ind = false;
-                i = j;
+                i = startTime;
                 text.enabled = false;
                 text.color = Color.white;
                 source.enabled = false;
@@ -78,7 +78,7 @@ public class Mission11 : MonoBehaviour
             if (i <= 0)
             {
 
-                i = j;
+                i = startTime;
                 TimeOut();
             }
 

@@ -33,7 +33,7 @@ public class Mission12 : MonoBehaviour
     public Text text;
     public float i;
     public GameObject Timepanel;
-    float j;
+    float startTime;
     public bool ind;
 
     public int k;
@@ -48,7 +48,7 @@ public class Mission12 : MonoBehaviour
         }
         // Keeps the starting time so every reset (finish or timeout) restores the full countdown,
         // e.g. i = 60 gives a 60 second run each attempt.
-        j = i;
+        startTime = i;
     }
 
     void Update()
@@ -67,7 +67,7 @@ public class Mission12 : MonoBehaviour
             if (Player.GetComponent<Point>().point == point)
             {
                 ind = false;
-                i = j;
+                i = startTime;
                 text.enabled = false;
                 text.color = Color.white;
                 source.enabled = false;
@@ -76,7 +76,7 @@ public class Mission12 : MonoBehaviour
             if (i <= 0)
             {
 
-                i = j;
+                i = startTime;
                 TimeOut();
             }
             // ind is checked again, so a success or timeout above that reset i to a starting time
