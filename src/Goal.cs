@@ -27,7 +27,7 @@ public class Goal : MonoBehaviour
         {
             panel.SetActive(true);
             // The panel hides itself one second later, while obj and the arrow switch at once.
-            StartCoroutine(fun());
+            StartCoroutine(HidePanel());
             obj.SetActive(true);
             // From now on the arrow points at obj.
             arrow.Target = obj.transform;
@@ -35,7 +35,7 @@ public class Goal : MonoBehaviour
         }
 
     }
-    IEnumerator fun()
+    IEnumerator HidePanel()
     {
         yield return new WaitForSeconds(1f);
         panel.SetActive(false);

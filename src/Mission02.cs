@@ -90,7 +90,7 @@ public class Mission02 : MonoBehaviour
     void TimeOut()
     {
         Timepanel.SetActive(true);
-        StartCoroutine(pan());
+        StartCoroutine(HideTimepanel());
         text.color = Color.white;
         source.enabled = false;
         ind = false;
@@ -108,7 +108,7 @@ public class Mission02 : MonoBehaviour
     /// <summary>
     /// Shows the timeout panel for two seconds.
     /// </summary>
-    IEnumerator pan()
+    IEnumerator HideTimepanel()
     {
         yield return new WaitForSeconds(2f);
         Timepanel.SetActive(false);

@@ -101,7 +101,7 @@ public class Mission03 : MonoBehaviour
     void TimeOut()
     {
         Timepanel.SetActive(true);
-        StartCoroutine(pan());
+        StartCoroutine(HideTimepanel());
         source.enabled = false;
         ind = false;
         slider.SetActive(false);
@@ -114,7 +114,7 @@ public class Mission03 : MonoBehaviour
         Player.GetComponent<Point>().point = 0;
         AudioControl.sound.End_mission();
     }
-    IEnumerator pan()
+    IEnumerator HideTimepanel()
     {
         yield return new WaitForSeconds(2f);
         Timepanel.SetActive(false);

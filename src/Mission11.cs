@@ -100,7 +100,7 @@ public class Mission11 : MonoBehaviour
     void TimeOut()
     {
         Timepanel.SetActive(true);
-        StartCoroutine(pan());
+        StartCoroutine(HideTimepanel());
         text.color = Color.white;
         source.enabled = false;
         ind = false;
@@ -115,7 +115,7 @@ public class Mission11 : MonoBehaviour
 
     }
 
-    IEnumerator pan()
+    IEnumerator HideTimepanel()
     {
         yield return new WaitForSeconds(2);
         Timepanel.SetActive(false);

@@ -98,7 +98,7 @@ public class Mission12 : MonoBehaviour
     void TimeOut()
     {
         Timepanel.SetActive(true);
-        StartCoroutine(pan());
+        StartCoroutine(HideTimepanel());
         text.color = Color.white;
         source.enabled = false;
         ind = false;
@@ -114,7 +114,7 @@ public class Mission12 : MonoBehaviour
 
     }
 
-    IEnumerator pan()
+    IEnumerator HideTimepanel()
     {
         yield return new WaitForSeconds(2);
         Timepanel.SetActive(false);

@@ -95,7 +95,7 @@ public class Mission13 : MonoBehaviour
     void TimeOut()
     {
         Timepanel.SetActive(true);
-        StartCoroutine(pan());
+        StartCoroutine(HideTimepanel());
 
         source.enabled = false;
         ind = false;
@@ -111,7 +111,7 @@ public class Mission13 : MonoBehaviour
 
     }
 
-    IEnumerator pan()
+    IEnumerator HideTimepanel()
     {
         yield return new WaitForSeconds(2);
         Timepanel.SetActive(false);

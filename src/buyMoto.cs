@@ -32,7 +32,7 @@ public class buyMoto : MonoBehaviour
         if (Save.save.money < 5000)
         {
             panel.SetActive(true);
-            StartCoroutine(pan());
+            StartCoroutine(HidePanel());
         }
         else if (Save.save.money >= 5000)
         {
@@ -46,7 +46,7 @@ public class buyMoto : MonoBehaviour
         }
     }
 
-    IEnumerator pan()
+    IEnumerator HidePanel()
     {
         yield return new WaitForSeconds(1);
         panel.SetActive(false);

@@ -32,7 +32,7 @@ public class buyVehicle1 : MonoBehaviour
         if (Save.save.money < 80000)
         {
             panel.SetActive(true);
-            StartCoroutine(pan());
+            StartCoroutine(HidePanel());
         }
         else if (Save.save.money >= 80000)
         {
@@ -46,7 +46,7 @@ public class buyVehicle1 : MonoBehaviour
         }
     }
 
-    IEnumerator pan()
+    IEnumerator HidePanel()
     {
         yield return new WaitForSeconds(1);
         panel.SetActive(false);

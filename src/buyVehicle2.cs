@@ -32,7 +32,7 @@ public class buyVehicle2 : MonoBehaviour
         if (Save.save.money < 65000)
         {
             panel.SetActive(true);
-            StartCoroutine(pan());
+            StartCoroutine(HidePanel());
         }
         else if (Save.save.money >= 65000)
         {
@@ -46,7 +46,7 @@ public class buyVehicle2 : MonoBehaviour
         }
     }
 
-    IEnumerator pan()
+    IEnumerator HidePanel()
     {
         yield return new WaitForSeconds(1);
         panel.SetActive(false);

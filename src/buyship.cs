@@ -32,7 +32,7 @@ public class buyship : MonoBehaviour
         if (Save.save.money < 7000)
         {
             panel.SetActive(true);
-            StartCoroutine(pan());
+            StartCoroutine(HidePanel());
         }
         else if (Save.save.money >= 7000)
         {
@@ -50,7 +50,7 @@ public class buyship : MonoBehaviour
         }
     }
 
-    IEnumerator pan()
+    IEnumerator HidePanel()
     {
         yield return new WaitForSeconds(1);
         panel.SetActive(false);

@@ -70,16 +70,16 @@ public class mask : MonoBehaviour
         }
             else
             {
-                // Path blocked: show the blocked panel, which fun hides after one second.
+                // Path blocked: show the blocked panel, which HidePanels hides after one second.
                 panel.SetActive(true);
-                StartCoroutine(fun());
+                StartCoroutine(HidePanels());
             }
         }
         else
         {
             // Not owned, since ind1 is not 1: show the buy prompt for one second.
             buy.SetActive(true);
-            StartCoroutine(fun());
+            StartCoroutine(HidePanels());
         }
     }
 
@@ -112,13 +112,13 @@ public class mask : MonoBehaviour
             else
             {
                 panel.SetActive(true);
-                StartCoroutine(fun());
+                StartCoroutine(HidePanels());
             }
         }
         else
         {
             buy.SetActive(true);
-            StartCoroutine(fun());
+            StartCoroutine(HidePanels());
         }
     }
 
@@ -150,13 +150,13 @@ public class mask : MonoBehaviour
             else
             {
                 panel.SetActive(true);
-                StartCoroutine(fun());
+                StartCoroutine(HidePanels());
             }
         }
         else
         {
             buy.SetActive(true);
-            StartCoroutine(fun());
+            StartCoroutine(HidePanels());
         }
     }
 
@@ -179,17 +179,17 @@ public class mask : MonoBehaviour
             {
                 
                 panel.SetActive(true);
-                StartCoroutine(fun());
+                StartCoroutine(HidePanels());
             }
         }
         else
         {
             buy.SetActive(true);
-            StartCoroutine(fun());
+            StartCoroutine(HidePanels());
         }
     }
 
-    IEnumerator fun()
+    IEnumerator HidePanels()
     {
         // Waits in scaled time, so it holds while timeScale is 0.
         yield return new WaitForSeconds(1);
