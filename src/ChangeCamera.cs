@@ -27,15 +27,15 @@ public class ChangeCamera : MonoBehaviour
         // The flag is true only while PlayerCamera1 and horsepanel are active.
         if (!change)
         {
-            Change1();
+            ToHorseCamera();
         }
         else if (change)
         {
-            Change2();
+            ToPlayerCamera();
         }
     }
 
-    void Change1()
+    void ToHorseCamera()
     {
         cam.enabled = false;
         cam2.enabled = true;
@@ -44,7 +44,7 @@ public class ChangeCamera : MonoBehaviour
         change = true;
     }
 
-    void Change2()
+    void ToPlayerCamera()
     {
         cam.enabled = true;
         cam2.enabled = false;
